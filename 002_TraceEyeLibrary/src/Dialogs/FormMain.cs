@@ -437,6 +437,7 @@ namespace TraceEye.Library.Dialogs
 			catch
 			{
 				config = new Config();
+				config.Background = new Background();
 				config.Background.UseShading = true;
 				config.Background.Color = "Black";
 				config.Background.Angle = 25f;
@@ -460,6 +461,7 @@ namespace TraceEye.Library.Dialogs
 				config.ViewFont.Size = 11f;
 				config.ViewFont.Style = 0;
 
+				config.Other = new Other();
 				config.Other.Language = "de-DE";
 				config.Other.MinimizeToTray = false;
 				config.Other.SearchResultColor = ColorTranslator.ToHtml(Color.YellowGreen);

@@ -5,6 +5,13 @@ namespace TraceEye.Library.UserControls
 	 */
 	public delegate void ColorChangedEventHandler(object sender, ColorChangedEventArgs e);
 
+	//! Event data of a colour change
+	/*! Carries nothing: the handlers read the new colour from the picker itself
+	 */
+	public class ColorChangedEventArgs : System.EventArgs
+	{
+	}
+
 	//! Color map axis directions
 	public enum ZAxis
 	{

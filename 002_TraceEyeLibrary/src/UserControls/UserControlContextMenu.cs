@@ -8,7 +8,7 @@ using System.Text;
 using System.Windows.Forms;
 
 using TraceEye.Library.Dialogs;
-using TraceEye.Library.Entities;
+using System.Drawing;
 using TraceEye.Library.Util;
 
 using TraceEye.Library.Properties;
