@@ -9,9 +9,6 @@ using TraceEye.Library;
 using TraceEye.Library.Dialogs;
 using TraceEye.Library.Util;
 using TraceEye.Program;
-using Xunit;
-
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace TraceEye.Tests
 {
