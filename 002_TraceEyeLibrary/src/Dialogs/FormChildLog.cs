@@ -1117,7 +1117,11 @@ namespace TraceEye.Library.Dialogs
              *
              * NICHT LÖSCHEN SONDERN NEU INITIALISIEREN.
              ***********/
+            // Der letzte Offset ist der Anfang der nächsten Zeile; ohne ihn würde jede neue Zeile
+            // unter dem Index der vorigen angezeigt.
+            long nextRowOffset = this.rowOffsetList[this.rowOffsetList.Count - 1];
             this.rowOffsetList.Clear();
+            this.rowOffsetList.Add(nextRowOffset);
             this.lastLogMessageCount = 0;
             this.listViewLog.VirtualListSize = 0;
         }
