@@ -108,5 +108,51 @@ namespace TraceEye.Tests
                 Ui.Close(main);
             }
         }
+
+        [Fact]
+        public void SearchColoursTheHitsAndStepSearchSelectsThemInTurn()
+        {
+            Ui.WriteConfig(null);
+            string path = Ui.TempFile("search.log", lines);
+            FormMain main = Ui.Start();
+            try
+            {
+                FormChildLog log = LogTests.Open(main, path, 4);
+                ToolStripComboBox text = Ui.Run(() => Ui.Get<ToolStripComboBox>(log, "toolStripComboBoxTextSearch"));
+
+                Ui.Run(() => text.Text = "(");
+                Ui.Click(log, "toolStripButtonSearch");
+                Assert.EndsWith("RegEx invalid.", status(log));
+
+                Ui.Run(() => text.Text = "plugin|disk");
+                Ui.Click(log, "toolStripButtonSearch");
+                Assert.Equal(Color.YellowGreen.ToArgb(), LogTests.Row(log, 1).SubItems[3].BackColor.ToArgb());
+                Assert.Equal(Color.YellowGreen.ToArgb(), LogTests.Row(log, 2).SubItems[3].BackColor.ToArgb());
+                Assert.NotEqual(Color.YellowGreen.ToArgb(), LogTests.Row(log, 0).SubItems[3].BackColor.ToArgb());
+
+                ListView list = Ui.Run(() => LogTests.List(log));
+                RichTextBox box = Ui.Run(() => Ui.Get<RichTextBox>(log, "richTextBoxLogDetail"));
+                Action f3 = () => Ui.Run(() => Ui.Call(list, "OnKeyDown", new KeyEventArgs(Keys.F3)));
+                f3();
+                Ui.WaitFor(() => list.SelectedIndices.Count == 1 && list.SelectedIndices[0] == 1, "first hit selected");
+                Ui.WaitFor(() => box.Text.Contains("disk low"), "detail of the first hit");
+                Ui.WaitFor(() => { box.Select(box.Text.IndexOf("disk", StringComparison.Ordinal), 4); return box.SelectionColor.ToArgb() == Color.YellowGreen.ToArgb(); }, "hit marked in the detail pane");
+
+                f3();
+                Ui.WaitFor(() => list.SelectedIndices.Count == 1 && list.SelectedIndices[0] == 2, "second hit selected");
+
+                Func<string> message = Ui.AnswerMessageBox();
+                f3();
+                Assert.Equal("Die Suche beginnt wieder von vorne.", message());
+
+                Ui.Click(log, "toolStripButtonSearchDelete");
+                Assert.Equal(string.Empty, Ui.Run(() => text.Text));
+                Assert.NotEqual(Color.YellowGreen.ToArgb(), LogTests.Row(log, 1).SubItems[3].BackColor.ToArgb());
+            }
+            finally
+            {
+                Ui.Close(main);
+            }
+        }
     }
 }

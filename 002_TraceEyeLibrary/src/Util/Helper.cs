@@ -452,6 +452,14 @@ namespace TraceEye.Library.Util
         {
             this.richTextBox = richTextBox;
             this.searchResultColor = searchResultColor;
+            // The highlights of a text that was cleared cannot be restored into the next one.
+            this.richTextBox.TextChanged += delegate
+            {
+                if (this.richTextBox.TextLength == 0)
+                {
+                    this.searchList.Clear();
+                }
+            };
         }
 
         public void ClearHighlightedText()
@@ -477,13 +485,10 @@ namespace TraceEye.Library.Util
                 this.richTextBox.Invoke(new SetStepSearchResultCallBack(this.SearchInDetails), new object[] { searchText });
             else
             {
-                // The bold font is derived from the current selection font and disposed at the end
-                // of this call. The hits keep their own formatting because assigning SelectionFont
-                // stores the font values, not this object.
+                // The bold font is derived from the current selection font. It is not disposed:
+                // Mono's RichTextBox keeps this object, not its values, and draws the hits with it.
                 Font newFont = new Font(this.richTextBox.SelectionFont, this.richTextBox.SelectionFont.Style | FontStyle.Bold);
 
-                // use to free resource 100%
-                using (newFont)
                 {
                     // erst mal triimmen
                     var searchTextFinal = searchText.Trim();
