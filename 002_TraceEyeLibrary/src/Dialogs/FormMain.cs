@@ -844,7 +844,7 @@ namespace TraceEye.Library.Dialogs
 					FormBase baseForm = this.MdiChildren[i] as FormBase;
 					if (baseForm != null && baseForm.Text == e.ClickedItem.Text)
 					{
-						baseForm.Focus();
+						baseForm.Activate();
 						break;
 					}
 				}
