@@ -20,6 +20,9 @@ namespace TraceEye.Tests
     {
         private static readonly Control invoker;
 
+        /// <summary>Answers still waiting for their window; a closed main window drops them.</summary>
+        private static readonly System.Collections.Generic.List<System.Windows.Forms.Timer> answers = new System.Collections.Generic.List<System.Windows.Forms.Timer>();
+
         /// <summary>Settings file beside the library, where FormMain reads and writes it.</summary>
         public static readonly string ConfigPath = Path.ChangeExtension(typeof(Config).Assembly.Location, ".config");
 
@@ -71,6 +74,7 @@ namespace TraceEye.Tests
             Run(() =>
             {
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+                answers.Add(timer);
                 timer.Interval = 100;
                 timer.Tick += (sender, e) =>
                 {
@@ -79,6 +83,7 @@ namespace TraceEye.Tests
                         T found = form as T;
                         if (found != null && found.Visible && (typeof(T) != typeof(Form) || isMessageBox(form)))
                         {
+                            answers.Remove(timer);
                             timer.Dispose();
                             answer(found);
                             return;
@@ -197,6 +202,8 @@ namespace TraceEye.Tests
             {
                 main.Close();
                 main.Dispose();
+                answers.ForEach(timer => timer.Dispose());
+                answers.Clear();
             });
         }
 
