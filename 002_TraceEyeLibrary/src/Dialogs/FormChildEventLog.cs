@@ -464,7 +464,6 @@ namespace TraceEye.Library.Dialogs
             if (tempLog != null)
             {
                 this.clearEventLogLists();
-                this.listViewEventLog.Items.Clear();
                 this.richTextBoxLogDetail.Clear();
                 // VirtualListSize goes to 0 before the lists refill so the list view never
                 // requests rows from lists being filled on the worker thread.
