@@ -67,13 +67,17 @@ namespace TraceEye.Tests
                 Ui.Click(main, "toolStripButtonCloseAllFiles");
                 Assert.Empty(Ui.Logs(main));
 
+                object[] listed = null;
                 Ui.Answer<FormHistory>(history =>
                 {
                     ListBox list = Ui.Get<ListBox>(history, "listBoxHistory");
+                    listed = new object[list.Items.Count];
+                    list.Items.CopyTo(listed, 0);
                     list.SelectedItem = second;
                     Ui.Get<Button>(history, "buttonOk").PerformClick();
                 });
                 Ui.Click(main, "toolStripButtonHistory");
+                Assert.Equal(new object[] { first, second }, listed);
                 Assert.Equal(new[] { second }, Ui.Run(() => Array.ConvertAll(Ui.Logs(main), l => l.Text)));
 
                 Ui.Answer<FormHistory>(history =>
