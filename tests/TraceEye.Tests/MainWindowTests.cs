@@ -201,5 +201,50 @@ namespace TraceEye.Tests
                 Ui.Close(main);
             }
         }
+
+        private static string xdotool(string arguments)
+        {
+            using (System.Diagnostics.Process process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", arguments) { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                string output = process.StandardOutput.ReadToEnd().Trim();
+                process.WaitForExit();
+                return output;
+            }
+        }
+
+        [Fact]
+        public void ExitEndsTheProgramAtOnceWithoutSaving()
+        {
+            // Closing would save the open files, none, in place of this one.
+            Ui.WriteConfig(c => c.Other.LastOpenedFiles.Add("/nonexistent.log"));
+            byte[] settings = File.ReadAllBytes(Ui.ConfigPath);
+            // Exit ends the whole process, so the program runs in a process of its own and gets
+            // its keys from xdotool.
+            using (System.Diagnostics.Process program = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", typeof(TraceEye.Program.SingleInstanceController).Assembly.Location) { UseShellExecute = false }))
+            {
+                try
+                {
+                    string window = string.Empty;
+                    DateTime end = DateTime.Now.AddSeconds(30);
+                    while (window.Length == 0 && DateTime.Now < end)
+                    {
+                        System.Threading.Thread.Sleep(500);
+                        window = xdotool("search --name ^TraceEye$");
+                    }
+
+                    window = window.Split('\n')[0];
+                    xdotool("windowfocus " + window);
+                    xdotool("key --window " + window + " ctrl+w");
+
+                    Assert.True(program.WaitForExit(15000));
+                    Assert.Equal(0, program.ExitCode);
+                    Assert.Equal(settings, File.ReadAllBytes(Ui.ConfigPath));
+                }
+                finally
+                {
+                    if (!program.HasExited) program.Kill();
+                }
+            }
+        }
     }
 }
