@@ -17,7 +17,7 @@ namespace TraceEye.Tests
         }
 
         [Fact]
-        public void DroppedFilesAndFoldersOpenOnceAndJoinHistoryAndDropDown()
+        public void DroppedAndChosenFilesAndFoldersOpenOnceAndJoinHistoryAndDropDown()
         {
             Ui.WriteConfig(null);
             string a = Ui.TempFile("a.log", "a\n");
@@ -37,8 +37,13 @@ namespace TraceEye.Tests
                 Assert.Equal(expected, open);
                 Assert.Subset(new System.Collections.Generic.HashSet<string>(Ui.ReadConfig().LogHistory), new System.Collections.Generic.HashSet<string> { a, b, c });
 
+                string d = Ui.TempFile("d.log", "d\n");
+                Ui.AnswerFileDialog(d);
+                Ui.Click(main, "toolStripButtonOpen");
+                Assert.Contains(d, titles(main));
+
                 ToolStripDropDownButton openedFiles = Ui.Run(() => Ui.Get<ToolStripDropDownButton>(main, "toolStripDropDownButtonOpenedFiles"));
-                Assert.Equal(3, Ui.Run(() => openedFiles.DropDownItems.Count));
+                Assert.Equal(4, Ui.Run(() => openedFiles.DropDownItems.Count));
                 Ui.Run(() => Ui.Call(main, "toolStripDropDownButtonOpenedFiles_DropDownItemClicked", openedFiles, new ToolStripItemClickedEventArgs(openedFiles.DropDownItems[0])));
                 Assert.Equal(Ui.Run(() => openedFiles.DropDownItems[0].Text), Ui.Run(() => main.ActiveMdiChild.Text));
             }

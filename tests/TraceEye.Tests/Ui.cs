@@ -71,6 +71,22 @@ namespace TraceEye.Tests
         /// </summary>
         public static void Answer<T>(Action<T> answer) where T : Form
         {
+            Answer(form => form is T && (typeof(T) != typeof(Form) || form.GetType().FullName.Contains("MessageBox")), form => answer((T)form));
+        }
+
+        /// <summary>Chooses the path in the next open or save file dialog.</summary>
+        public static void AnswerFileDialog(string path)
+        {
+            Answer(form => form.GetType().Name == "DialogForm", form =>
+            {
+                FileDialog dialog = Get<FileDialog>(form, "owner");
+                Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
+                Get<Button>(dialog, "openSaveButton").PerformClick();
+            });
+        }
+
+        private static void Answer(Func<Form, bool> match, Action<Form> answer)
+        {
             Run(() =>
             {
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
@@ -80,12 +96,11 @@ namespace TraceEye.Tests
                 {
                     foreach (Form form in Application.OpenForms)
                     {
-                        T found = form as T;
-                        if (found != null && found.Visible && (typeof(T) != typeof(Form) || isMessageBox(form)))
+                        if (form.Visible && match(form))
                         {
                             answers.Remove(timer);
                             timer.Dispose();
-                            answer(found);
+                            answer(form);
                             return;
                         }
                     }
@@ -114,11 +129,6 @@ namespace TraceEye.Tests
         {
             FieldInfo field = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
             return (string)field.GetValue(box);
-        }
-
-        private static bool isMessageBox(Form form)
-        {
-            return form.GetType().FullName.Contains("MessageBox");
         }
 
         public static T Get<T>(object owner, string name)
