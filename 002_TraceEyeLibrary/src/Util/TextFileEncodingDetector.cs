@@ -25,15 +25,11 @@ namespace TraceEye.Library.Util
             }
 
             byte[] mark = new byte[4];
-            int count = 0;
+            int count;
             // The log may be held open for writing by the program that writes it.
             using (FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
-                int read;
-                while (count < mark.Length && (read = stream.Read(mark, count, mark.Length - count)) > 0)
-                {
-                    count += read;
-                }
+                count = stream.Read(mark, 0, mark.Length);
             }
 
             // UTF-32 LE starts like UTF-16 LE, so it is checked first.
