@@ -97,10 +97,21 @@ namespace TraceEye.Tests
             }
         }
 
-        /// <summary>Opens the settings from the toolbar and answers them.</summary>
+        /// <summary>
+        /// Opens the settings from the toolbar and answers them once the patterns of every
+        /// culture, read on a worker thread, are in their list.
+        /// </summary>
         internal static void Configure(FormMain main, Action<FormConfig> answer)
         {
-            Ui.Answer<FormConfig>(answer);
+            Ui.Answer<FormConfig>(dialog =>
+            {
+                while (Ui.Get<ComboBox>(dialog, "comboBoxFormats").SelectedIndex == -1)
+                {
+                    Application.DoEvents();
+                }
+
+                answer(dialog);
+            });
             Ui.Click(main, "toolStripButtonConfig");
         }
 

@@ -13,7 +13,7 @@ namespace TraceEye.Tests
     {
         private const string lines =
             "2024-03-05 14:07:09,123 INFO <config><key>1</key></config>\n" +
-            "2024-03-05 14:07:10,000 WARN disk low\n" +
+            "2024-03-05 14:07:10,000 ERROR disk low\n" +
             "2024-03-05 14:07:11,000 INFO loaded plugin\n";
 
         private static int size(FormChildLog log)

@@ -108,12 +108,6 @@ namespace TraceEye.Tests
                     formats.SelectedItem = "dd.MM.yyyy HH:mm:ss";
                     Ui.Get<ToolStripButton>(dialog, "toolStripButtonDeleteFormat").PerformClick();
                     ComboBox cultures = Ui.Get<ComboBox>(dialog, "comboBoxFormats");
-                    // The patterns of every culture are read on a worker thread.
-                    while (cultures.SelectedIndex == -1)
-                    {
-                        Application.DoEvents();
-                    }
-
                     picked = cultures.SelectedItem.ToString();
                     Ui.Get<ToolStripButton>(dialog, "toolStripButtonSaveGivenFormat").PerformClick();
 
