@@ -56,6 +56,19 @@ namespace TraceEye.Tests
             Ui.WaitFor(() => Ui.Get<ToolStripButton>(window, "toolStripButtonRefresh").Enabled, "event log read");
         }
 
+        private static int screenColor(Control control, Point point)
+        {
+            using (Bitmap pixel = new Bitmap(1, 1))
+            {
+                using (Graphics graphics = Graphics.FromImage(pixel))
+                {
+                    graphics.CopyFromScreen(control.PointToScreen(point), Point.Empty, new Size(1, 1));
+                }
+
+                return pixel.GetPixel(0, 0).ToArgb();
+            }
+        }
+
         private static int count(EventLogEntryType type)
         {
             int found = 0;
@@ -79,7 +92,8 @@ namespace TraceEye.Tests
                 Assert.Equal(Environment.MachineName, Ui.Run(() => machine(main, 0).Text));
                 Assert.NotNull(Ui.Run(() => applicationNode(machine(main, 0))));
                 Ui.Click(main, "toolStripButtonEventLog");
-                Assert.True(Ui.Run(() => tree.Visible));
+                // What the user sees: the tree's own colour on the screen where it lies.
+                Ui.WaitFor(() => screenColor(tree, new Point(tree.Width - 5, tree.Height / 2)) == Color.LightSlateGray.ToArgb(), "tree drawn");
 
                 FormChildEventLog window = open(main);
                 Assert.Equal(Environment.MachineName + " Application", Ui.Run(() => window.Text));

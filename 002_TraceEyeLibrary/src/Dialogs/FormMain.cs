@@ -146,7 +146,8 @@ namespace TraceEye.Library.Dialogs
 			// child window can be derived from the restored main window.
 			loadLastOpenedFiles();
 
-			initTreeView();
+			// The tree is built once the main window exists, so that its own window is made on it.
+			Load += delegate { initTreeView(); };
 		}
 
 		/// <summary>
