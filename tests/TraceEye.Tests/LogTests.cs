@@ -49,11 +49,12 @@ namespace TraceEye.Tests
                 "2024-03-05 14:07:09,123 INFO started\n" +
                 "a line without a timestamp\n" +
                 "05.03.2024 14:07:10 WARN xml payload arrived\n" +
-                "2024-03-05 14:07:11,000 TRACE unknown level\n");
+                "2024-03-05 14:07:11,000 TRACE unknown level\n" +
+                new StringBuilder().Insert(0, "more\n", 100));
             FormMain main = Ui.Start();
             try
             {
-                FormChildLog log = Open(main, path, 5);
+                FormChildLog log = Open(main, path, 105);
 
                 ListViewItem row = Row(log, 0);
                 Assert.Equal(new[] { "0", "2024-03-05 14:07:09,123", "INFO", "started" }, Texts(row));
@@ -70,8 +71,10 @@ namespace TraceEye.Tests
                 Assert.Contains("Bytes", Ui.Run(() => Ui.Get<ToolStripLabel>(log, "toolStripLabelFileSize").Text));
 
                 File.AppendAllText(path, "2024-03-05 14:08:00,000 ERROR appended\n");
-                WaitForRows(log, 6);
-                Assert.Equal(new[] { "4", "2024-03-05 14:08:00,000", "ERROR", "appended" }, Texts(Row(log, 4)));
+                WaitForRows(log, 106);
+                Assert.Equal(new[] { "104", "2024-03-05 14:08:00,000", "ERROR", "appended" }, Texts(Row(log, 104)));
+                // The list follows the end of the file.
+                Ui.WaitFor(() => List(log).TopItem != null && List(log).TopItem.Index > 0, "last row in view");
             }
             finally
             {

@@ -972,7 +972,7 @@ namespace TraceEye.Library.Dialogs
                     {
                         // Each time the list grows it scrolls to the last row, which keeps the
                         // view following the end of the file.
-                        this.listViewLog.Items[this.listViewLog.Items.Count - 1].EnsureVisible();
+                        this.listViewLog.EnsureVisible(this.listViewLog.VirtualListSize - 1);
                     }
                 }
                 catch
