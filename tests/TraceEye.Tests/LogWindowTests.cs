@@ -4,6 +4,7 @@ using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using TraceEye.Library.Dialogs;
+using TraceEye.Library.Util;
 using Xunit;
 
 namespace TraceEye.Tests
@@ -102,6 +103,50 @@ namespace TraceEye.Tests
 
                 Ui.Run(() => Ui.Call(log, "OnKeyPress", new KeyPressEventArgs((char)27)));
                 Assert.Empty(Ui.Logs(main));
+            }
+            finally
+            {
+                Ui.Close(main);
+            }
+        }
+
+        [Fact]
+        public void StepSearchTakesThePatternAsTypedAndMarksItsHitsInTheDetailPane()
+        {
+            Ui.WriteConfig(null);
+            string path = Ui.TempFile("step.log", lines);
+            FormMain main = Ui.Start();
+            try
+            {
+                FormChildLog log = LogTests.Open(main, path, 4);
+                ToolStripComboBox text = Ui.Run(() => Ui.Get<ToolStripComboBox>(log, "toolStripComboBoxTextSearch"));
+                ListView list = Ui.Run(() => LogTests.List(log));
+                RichTextBox box = Ui.Run(() => Ui.Get<RichTextBox>(log, "richTextBoxLogDetail"));
+                SearchEngine engine = Ui.Run(() => Ui.Get<SearchEngine>(log, "searchengine"));
+                // Waits until the step search has gone past its hit in row 0, then looks at each
+                // character of the hit.
+                Func<string, bool> marked = hit =>
+                {
+                    if (engine.LastSearchStepIndex != 1) return false;
+                    int start = box.Text.IndexOf(hit, StringComparison.Ordinal);
+                    for (int i = start; i < start + hit.Length; i++)
+                    {
+                        box.Select(i, 1);
+                        if (box.SelectionColor.ToArgb() != Color.YellowGreen.ToArgb()) return false;
+                    }
+
+                    return true;
+                };
+
+                Ui.Run(() => text.Text = @"<key>\d");
+                Ui.Click(log, "toolStripButtonSearchStep");
+                Ui.WaitFor(() => list.SelectedIndices.Count == 1 && list.SelectedIndices[0] == 0, "hit selected");
+                Ui.WaitFor(() => marked("<key>1"), "hit marked in the detail pane");
+
+                // Hits next to each other in the detail text.
+                Ui.Run(() => text.Text = "[^0-9][^0-9]");
+                Ui.Click(log, "toolStripButtonSearchStep");
+                Ui.WaitFor(() => list.SelectedIndices.Count == 1 && marked("</config>"), "adjacent hits marked");
             }
             finally
             {

@@ -555,7 +555,7 @@ namespace TraceEye.Library.Dialogs
         private void toolStripButtonSearchStep_Click(object sender, EventArgs e)
         {
             this.listViewEventLog.SelectedIndices.Clear();
-            string text = this.toolStripComboBoxTextSearch.Text.ToUpperInvariant();
+            string text = this.toolStripComboBoxTextSearch.Text;
 
             // An empty pattern ends the step search instead of starting one.
             if (string.IsNullOrEmpty(text))

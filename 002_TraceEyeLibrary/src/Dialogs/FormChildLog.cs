@@ -1223,7 +1223,7 @@ namespace TraceEye.Library.Dialogs
         {
             this.listViewLog.SelectedIndices.Clear();
 
-            string searchText = this.toolStripComboBoxTextSearch.Text.ToUpperInvariant();
+            string searchText = this.toolStripComboBoxTextSearch.Text;
             if (!string.IsNullOrEmpty(searchText))
             {
                 if (Helper.CheckRegExIsValid(this.toolStripComboBoxTextSearch.Text))

@@ -485,9 +485,12 @@ namespace TraceEye.Library.Util
                 this.richTextBox.Invoke(new SetStepSearchResultCallBack(this.SearchInDetails), new object[] { searchText });
             else
             {
-                // The bold font is derived from the current selection font. It is not disposed:
-                // Mono's RichTextBox keeps this object, not its values, and draws the hits with it.
-                Font newFont = new Font(this.richTextBox.SelectionFont, this.richTextBox.SelectionFont.Style | FontStyle.Bold);
+                // The bold font is derived from the current selection font, or from the box's own
+                // font where the selection mixes fonts (SelectionFont is null then). It is not
+                // disposed: Mono's RichTextBox keeps this object, not its values, and draws the
+                // hits with it.
+                Font selectionFont = this.richTextBox.SelectionFont ?? this.richTextBox.Font;
+                Font newFont = new Font(selectionFont, selectionFont.Style | FontStyle.Bold);
 
                 {
                     // erst mal triimmen
@@ -504,9 +507,10 @@ namespace TraceEye.Library.Util
                             if (searchTxtLength >= 0)
                             {
                                 int length = searchTextFinal.Length;
-                                // RichTextBox.Find has already selected the hit, so SelectedRtf
-                                // here is the hit's formatting before highlighting.
+                                // The hit is selected first (Mono's Find does not select it), so
+                                // SelectedRtf here is the hit's formatting before highlighting.
                                 // ClearHighlightedText writes it back.
+                                this.richTextBox.Select(searchTxtLength, length);
                                 var sData = new SearchData()
                                 {
                                     StartIndex = searchTxtLength,
@@ -516,7 +520,6 @@ namespace TraceEye.Library.Util
                                 searchList.Add(sData);
                                 this.richTextBox.SelectionColor = this.searchResultColor;
                                 this.richTextBox.SelectionFont = newFont;
-                                this.richTextBox.Select(searchTxtLength, length);
                                 // Resuming after the whole hit keeps overlapping matches from
                                 // being counted twice. For example, "aa" in "aaaa" is found at 0
                                 // and 2.
