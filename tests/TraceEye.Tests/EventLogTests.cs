@@ -128,6 +128,14 @@ namespace TraceEye.Tests
             FormMain main = Ui.Start();
             try
             {
+                // The read starts once the window exists, however quickly it ends.
+                for (int i = 0; i < 60; i++)
+                {
+                    FormChildEventLog opened = open(main);
+                    waitUntilRead(opened);
+                    Ui.Run(() => opened.Close());
+                }
+
                 FormChildEventLog window = open(main);
                 waitUntilRead(window);
                 ListView list = Ui.Run(() => Ui.Get<ListView>(window, "listViewEventLog"));
@@ -152,17 +160,25 @@ namespace TraceEye.Tests
                 Ui.Run(() => list.ContextMenuStrip.Items[0].PerformClick());
                 Assert.Contains("Message:disk full " + marker, Ui.Run(() => Clipboard.GetText()));
 
-                Ui.Run(() => Ui.Get<ToolStripComboBox>(window, "toolStripComboBoxTextSearch").Text = "low " + marker);
+                ToolStripComboBox text = Ui.Run(() => Ui.Get<ToolStripComboBox>(window, "toolStripComboBoxTextSearch"));
+                Ui.Run(() => text.Text = "low " + marker);
                 Ui.Click(window, "toolStripButtonSearch");
                 Assert.Equal(Color.YellowGreen, Ui.Run(() => list.Items[1].SubItems[0].BackColor));
                 Assert.NotEqual(Color.YellowGreen, Ui.Run(() => list.Items[0].SubItems[0].BackColor));
-                Ui.Run(() => Ui.Call(list, "OnKeyDown", new KeyEventArgs(Keys.F3)));
-                Ui.WaitFor(() => list.SelectedIndices.Count == 1 && list.SelectedIndices[0] == 1, "hit selected");
 
+                // Refresh ends the search: the new entries show unmarked.
                 write("after refresh " + marker, EventLogEntryType.Information);
                 Ui.Click(window, "toolStripButtonRefresh");
                 waitUntilRead(window);
                 Assert.Equal(all + 1, Ui.Run(() => list.VirtualListSize));
+                for (int i = 0; i <= all; i++)
+                {
+                    Assert.NotEqual(Color.YellowGreen, Ui.Run(() => list.Items[i].SubItems[0].BackColor));
+                }
+
+                Ui.Run(() => text.Text = "low " + marker);
+                Ui.Run(() => Ui.Call(list, "OnKeyDown", new KeyEventArgs(Keys.F3)));
+                Ui.WaitFor(() => list.SelectedIndices.Count == 1 && list.Items[list.SelectedIndices[0]].SubItems[8].Text == "disk low " + marker, "hit selected");
             }
             finally
             {

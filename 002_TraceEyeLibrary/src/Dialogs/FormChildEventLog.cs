@@ -110,7 +110,9 @@ namespace TraceEye.Library.Dialogs
                 // user closing (see OnFormClosing).
                 this.enableButtons(false);
 
-                this.startFillEventLogEntryLists();
+                // The read starts once the window exists, since it invokes into the window when
+                // it is done.
+                this.Load += delegate { this.startFillEventLogEntryLists(); };
             }
             catch (Exception ex)
             {
@@ -449,9 +451,9 @@ namespace TraceEye.Library.Dialogs
 
         private void toolStripButtonRefresh_Click(object sender, EventArgs e)
         {
-            // An active step search is cancelled first and given time to see the flag before the
-            // lists it scans are cleared.
-            if (this.searchengine.DoStepSearch)
+            // An active search or step search is ended first, and a step search is given time to
+            // see the flag before the lists it scans are cleared.
+            if (this.searchengine.DoStepSearch || this.searchengine.IsSearching)
             {
                 this.toolStripButtonSearchDelete.PerformClick();
                 Thread.Sleep(250);
