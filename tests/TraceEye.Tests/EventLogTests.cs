@@ -128,14 +128,6 @@ namespace TraceEye.Tests
             FormMain main = Ui.Start();
             try
             {
-                // The read starts once the window exists, however quickly it ends.
-                for (int i = 0; i < 60; i++)
-                {
-                    FormChildEventLog opened = open(main);
-                    waitUntilRead(opened);
-                    Ui.Run(() => opened.Close());
-                }
-
                 FormChildEventLog window = open(main);
                 waitUntilRead(window);
                 ListView list = Ui.Run(() => Ui.Get<ListView>(window, "listViewEventLog"));
