@@ -218,20 +218,25 @@ namespace TraceEye.Tests
         }
 
         [Fact]
-        public void ExitEndsTheProgramAtOnceWithoutSaving()
+        public void ExitEndsTheProgramAtOnceWithoutSavingAndWithoutErrorsWithALogWindowOpen()
         {
-            // Closing would save the open files, none, in place of this one.
-            Ui.WriteConfig(c => c.Other.LastOpenedFiles.Add("/nonexistent.log"));
+            // Closing would save the open files, the log below, in place of this one. The log is in
+            // the history already, so opening it writes nothing either.
+            string log = Ui.TempFile("exit.log", "2024-03-05 14:07:09 INFO started\n");
+            Ui.WriteConfig(c => { c.Other.LastOpenedFiles.Add("/nonexistent.log"); c.LogHistory.Add(log); });
             byte[] settings = File.ReadAllBytes(Ui.ConfigPath);
             // Exit ends the whole process, so the program runs in a process of its own and gets
             // its keys from xdotool.
-            using (System.Diagnostics.Process program = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", typeof(TraceEye.Program.SingleInstanceController).Assembly.Location) { UseShellExecute = false }))
+            System.Diagnostics.ProcessStartInfo start = new System.Diagnostics.ProcessStartInfo("mono", "\"" + typeof(TraceEye.Program.SingleInstanceController).Assembly.Location + "\" \"" + log + "\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            using (System.Diagnostics.Process program = System.Diagnostics.Process.Start(start))
             {
                 try
                 {
+                    System.Threading.Tasks.Task<string> output = program.StandardOutput.ReadToEndAsync();
+                    System.Threading.Tasks.Task<string> errors = program.StandardError.ReadToEndAsync();
                     string window = string.Empty;
                     DateTime end = DateTime.Now.AddSeconds(30);
-                    while (window.Length == 0 && DateTime.Now < end)
+                    while ((window.Length == 0 || xdotool("search --name " + Path.GetFileName(log)).Length == 0) && DateTime.Now < end)
                     {
                         System.Threading.Thread.Sleep(500);
                         window = xdotool("search --name ^TraceEye$");
@@ -242,6 +247,7 @@ namespace TraceEye.Tests
                     xdotool("key --window " + window + " ctrl+w");
 
                     Assert.True(program.WaitForExit(15000));
+                    Assert.DoesNotContain("Exception", output.Result + errors.Result);
                     Assert.Equal(0, program.ExitCode);
                     Assert.Equal(settings, File.ReadAllBytes(Ui.ConfigPath));
                 }

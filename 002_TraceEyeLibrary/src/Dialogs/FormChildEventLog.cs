@@ -121,8 +121,8 @@ namespace TraceEye.Library.Dialogs
         }
 
         /// <summary>
-        /// Runs on every Dispose call; the isDisposed flag is what the reader thread checks before
-        /// invoking back into the form.
+        /// Runs when the form is disposed, not from the finalizer; the isDisposed flag is what the
+        /// reader thread checks before invoking back into the form.
         /// </summary>
         private void myDispose()
         {
@@ -911,7 +911,10 @@ namespace TraceEye.Library.Dialogs
 
         protected override void Dispose(bool disposing)
         {
-            this.myDispose();
+            if (disposing)
+            {
+                this.myDispose();
+            }
 
             if (disposing && this.components != null)
             {

@@ -1780,8 +1780,11 @@ namespace TraceEye.Library.Dialogs
         protected override void Dispose(bool disposing)
         {
             // myDispose runs before the components are disposed, so reading stops and the streams
-            // close while the ListView still exists to be reset.
-            this.myDispose();
+            // close while the ListView still exists to be reset; the finalizer leaves them alone.
+            if (disposing)
+            {
+                this.myDispose();
+            }
             if ((disposing) && (this.components != null))
             {
                 this.components.Dispose();

@@ -1238,7 +1238,13 @@ namespace TraceEye.Library.Dialogs
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // This ends the process at once, so OnClosing never runs and the window state and open
-            // files are not saved.
+            // files are not saved. The child windows are disposed first: the runtime finalizes
+            // what is left at exit in no set order, and Mono's tool strip items then tear down
+            // controls that are already gone.
+            foreach (Form child in this.MdiChildren)
+            {
+                child.Dispose();
+            }
             Environment.Exit(0);
         }
 
@@ -1248,8 +1254,8 @@ namespace TraceEye.Library.Dialogs
 		protected override void Dispose(bool disposing)
 		{
 			// myDispose clicks "close all", which can write the config before the components are
-			// released.
-			myDispose();
+			// released. The finalizer (disposing false) touches none of them, as they may be gone.
+			if (disposing) myDispose();
 			if (disposing && (components != null))
 			{
 				components.Dispose();
