@@ -1,6 +1,7 @@
 using Microsoft.VisualBasic.ApplicationServices;
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using TraceEye.Library.Dialogs;
 
 namespace TraceEye.Program
@@ -30,9 +31,13 @@ namespace TraceEye.Program
         protected override void OnStartupNextInstance(StartupNextInstanceEventArgs eventArgs)
         {
             // Runs in the first instance when another launch is forwarded here. The files open in
-            // the window that is already open.
+            // the window that is already open, posted to its thread without the execution context
+            // of the thread that listens for later launches, whose culture Mono would carry over.
             base.OnStartupNextInstance(eventArgs);
-            this.loadFiles(eventArgs.CommandLine);
+            using (ExecutionContext.SuppressFlow())
+            {
+                this.MainForm.BeginInvoke(new Action(() => this.loadFiles(eventArgs.CommandLine)));
+            }
         }
 
         protected override void OnCreateMainForm()

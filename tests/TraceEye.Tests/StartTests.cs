@@ -32,18 +32,22 @@ namespace TraceEye.Tests
         }
 
         [Fact]
-        public void SecondLaunchOpensItsFilesInTheRunningWindow()
+        public void SecondLaunchOpensItsFilesInTheRunningWindowInItsLanguage()
         {
-            Ui.WriteConfig(null);
+            Ui.WriteConfig(c => c.Other.Language = "de-DE");
             string first = Ui.TempFile("first.log", "one\n");
             string second = Ui.TempFile("second.log", "two\n");
             Ui.Controller controller = Ui.StartController(first);
             try
             {
+                // Mono hands a later launch over as Ui.Run does: invoked on the UI thread from
+                // another thread, whose execution context comes along.
                 Ui.Run(() => controller.NextInstance(second));
+                Ui.WaitFor(() => Ui.Logs(controller.Main).Length == 2, "second log window");
 
                 FormChildLog[] logs = Ui.Logs(controller.Main);
                 Assert.Equal(new[] { first, second }, Ui.Run(() => System.Array.ConvertAll(logs, l => l.Text)));
+                Assert.Equal(new[] { "Zeile", "Zeile" }, Ui.Run(() => System.Array.ConvertAll(logs, l => Ui.Get<ListView>(l, "listViewLog").Columns[0].Text)));
             }
             finally
             {

@@ -188,13 +188,18 @@ namespace TraceEye.Tests
 
         public static Controller StartController(params string[] files)
         {
-            return Run(() =>
+            // Without the test thread's execution context, as Main runs it, so the language that
+            // the main window sets stays with the UI thread.
+            using (ExecutionContext.SuppressFlow())
             {
-                Controller controller = new Controller();
-                controller.Start(CommandLine(files));
-                controller.Main.Show();
-                return controller;
-            });
+                return Run(() =>
+                {
+                    Controller controller = new Controller();
+                    controller.Start(CommandLine(files));
+                    controller.Main.Show();
+                    return controller;
+                });
+            }
         }
 
         /// <summary>A command line as Main gets it: the program first, then the files.</summary>
