@@ -161,7 +161,7 @@ namespace TraceEye.Tests
         }
 
         [Fact]
-        public void BackgroundColourShowsAtOnceAndCancelRestoresIt()
+        public void BackgroundColourAngleAndShadingShowAtOnceAndCancelRestoresThem()
         {
             Ui.WriteConfig(null);
             FormMain main = Ui.Start();
@@ -170,6 +170,7 @@ namespace TraceEye.Tests
                 Config config = Ui.Run(() => Ui.Get<Config>(main, "config"));
                 string preview = null;
                 float previewAngle = 0;
+                bool previewShading = true;
                 Configure(main, dialog =>
                 {
                     TrackBar angle = Ui.Get<TrackBar>(dialog, "trackBarAngle");
@@ -179,6 +180,8 @@ namespace TraceEye.Tests
                     Ui.Call(picker, "panelKnownColors_MouseClick", null, new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
                     preview = config.Background.Color;
                     previewAngle = config.Background.Angle;
+                    Ui.Get<CheckBox>(dialog, "checkBoxUseShading").Checked = false;
+                    previewShading = config.Background.UseShading;
                     Ui.Get<Button>(dialog, "buttonCancel").PerformClick();
                 });
 
@@ -186,6 +189,8 @@ namespace TraceEye.Tests
                 Assert.Equal(90f, previewAngle);
                 Assert.Equal("Black", config.Background.Color);
                 Assert.Equal(25f, config.Background.Angle);
+                Assert.False(previewShading);
+                Assert.True(config.Background.UseShading);
             }
             finally
             {

@@ -26,6 +26,7 @@ namespace TraceEye.Library.Dialogs
         private string entryColor = string.Empty;
         private bool firstColorSet;
         private float entryAngle;
+        private bool entryUseShading;
         private IContainer components;
         private Button buttonCancel;
         private Button buttonOk;
@@ -138,6 +139,7 @@ namespace TraceEye.Library.Dialogs
             // Entry values kept so buttonCancel_Click can undo the live preview.
             entryColor = config.Background.Color;
             entryAngle = config.Background.Angle;
+            entryUseShading = config.Background.UseShading;
             checkBoxUseShading.Checked = config.Background.UseShading;
             userControlColorPicker1.Color = ColorTranslator.FromHtml(config.Background.Color);
             // The designer range of trackBarAngle is 0 to 360. A stored angle outside it makes
@@ -507,11 +509,10 @@ namespace TraceEye.Library.Dialogs
 
         private void buttonCancel_Click(object sender, EventArgs e)
         {
-            // Colour and angle return to their entry values. Shading keeps the current check box
-            // state, which checkBoxUseShading_CheckedChanged has already written.
+            // Colour, angle and shading return to their entry values.
             config.Background.Color = entryColor;
             config.Background.Angle = entryAngle;
-            config.Background.UseShading = checkBoxUseShading.Checked;
+            config.Background.UseShading = entryUseShading;
             // The owner repaints with the restored values before the dialog closes.
             owner.InvalidateControls();
             DialogResult = DialogResult.Cancel;
