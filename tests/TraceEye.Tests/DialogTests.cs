@@ -116,6 +116,39 @@ namespace TraceEye.Tests
         }
 
         [Fact]
+        public void TheCulturePatternsWaitForTheSettingsWindowAndClosingItFirstIsSafe()
+        {
+            Ui.WriteConfig(null);
+            FormMain main = Ui.Start();
+            string unhandled = null;
+            UnhandledExceptionEventHandler record = (sender, e) => unhandled = e.ExceptionObject.ToString();
+            AppDomain.CurrentDomain.UnhandledException += record;
+            try
+            {
+                Config config = Ui.Run(() => Ui.Get<Config>(main, "config"));
+                FormConfig early = Ui.Run(() => new FormConfig(config, main));
+                System.Threading.Thread.Sleep(500);
+                Assert.Equal(0, Ui.Run(() => Ui.Get<ComboBox>(early, "comboBoxFormats").Items.Count));
+                Ui.Run(() => early.Dispose());
+
+                // Closed before the patterns are read.
+                Ui.Run(() =>
+                {
+                    FormConfig closed = new FormConfig(config, main);
+                    closed.Show();
+                    closed.Dispose();
+                });
+                System.Threading.Thread.Sleep(500);
+                Assert.Null(unhandled);
+            }
+            finally
+            {
+                AppDomain.CurrentDomain.UnhandledException -= record;
+                Ui.Close(main);
+            }
+        }
+
+        [Fact]
         public void ColourDialogReturnsThePickedColourOnOkAndKeepsTheOldOneOnCancel()
         {
             Ui.WriteConfig(null);

@@ -1,4 +1,7 @@
 using System;
+using System.Drawing;
+using System.Drawing.Text;
+using System.Linq;
 using System.Windows.Forms;
 using TraceEye.Library;
 using TraceEye.Library.Dialogs;
@@ -99,6 +102,9 @@ namespace TraceEye.Tests
             try
             {
                 string picked = null;
+                string[] listed = null;
+                bool underlined = true;
+                FontStyle style = FontStyle.Underline;
                 DialogTests.Configure(main, dialog =>
                 {
                     show(dialog, "tabPageTimeStamps");
@@ -113,7 +119,14 @@ namespace TraceEye.Tests
 
                     show(dialog, "tabPageFont");
                     UserControlFontSelector font = Ui.Get<UserControlFontSelector>(dialog, "userControlFontSelector1");
-                    Ui.Get<ListBox>(font, "fontListBox1").SelectedIndex = 0;
+                    ListBox fonts = Ui.Get<ListBox>(font, "fontListBox1");
+                    listed = fonts.Items.Cast<string>().ToArray();
+                    // A plain font after an underlined one is shown plain.
+                    dialog.ViewFont = new Font(listed[0], 10f, FontStyle.Underline);
+                    dialog.ViewFont = new Font(listed[1], 12f, FontStyle.Regular);
+                    underlined = Ui.Get<CheckBox>(font, "checkBoxUnderline").Checked;
+                    style = dialog.ViewFont.Style;
+                    fonts.SelectedIndex = 0;
                     Ui.Get<ListBox>(font, "listBoxFontSizes").SelectedItem = "14";
 
                     show(dialog, "tabPageOther");
@@ -131,6 +144,15 @@ namespace TraceEye.Tests
 
                 Config saved = Ui.ReadConfig();
                 Assert.Equal(new[] { "yyyy-MM-dd HH:mm:ss,fff", "HH:mm:ss", picked }, saved.TimeStampFormats);
+                // The fonts of this machine, each once.
+                using (InstalledFontCollection installed = new InstalledFontCollection())
+                {
+                    Assert.Subset(new System.Collections.Generic.HashSet<string>(installed.Families.Select(f => f.Name)), new System.Collections.Generic.HashSet<string>(listed));
+                }
+
+                Assert.Equal(listed.Distinct().Count(), listed.Length);
+                Assert.False(underlined);
+                Assert.Equal(FontStyle.Regular, style);
                 Assert.Equal("en-GB", saved.Other.Language);
                 Assert.True(saved.Other.MinimizeToTray);
                 Assert.Equal(14f, saved.ViewFont.Size);

@@ -15,7 +15,8 @@ namespace TraceEye.Library.Dialogs
     /// <summary>
     /// Settings dialog that edits the Config it is given in place. Background colour, angle and
     /// shading are written to that Config while the user drags, so the owner can repaint a live
-    /// preview. Cancel puts the background colour and angle back from the values captured at entry.
+    /// preview. Cancel, or a close from the title bar, puts the background colour, angle and
+    /// shading back from the values captured at entry.
     /// The list-based settings are copied back only in buttonOk_Click.
     /// </summary>
     public class FormConfig : FormBase
@@ -100,14 +101,17 @@ namespace TraceEye.Library.Dialogs
             this.owner = owner;
             this.config = config;
             SetConfig();
+            // A close from the title bar ends the dialog like Cancel and undoes the preview too.
+            FormClosed += delegate { if (DialogResult != DialogResult.OK) buttonCancel_Click(this, EventArgs.Empty); };
         }
 
         private void SetConfig()
         {
             // Collecting every pattern of every specific culture runs on a worker thread so the
             // dialog opens without waiting. ReadFormats touches only the formats list and hands
-            // the result to the UI thread through AddFormats.
-            new Thread(ReadFormats).Start();
+            // the result to the UI thread through AddFormats. It starts once the window exists,
+            // since AddFormats invokes into it.
+            Load += delegate { new Thread(ReadFormats).Start(); };
 
             for (int i = 0; i < config.Keywords.Count; i++)
             {
@@ -141,6 +145,8 @@ namespace TraceEye.Library.Dialogs
             entryAngle = config.Background.Angle;
             entryUseShading = config.Background.UseShading;
             checkBoxUseShading.Checked = config.Background.UseShading;
+            // Set here too, since an unchanged box raises no CheckedChanged.
+            trackBarAngle.Enabled = checkBoxUseShading.Checked;
             userControlColorPicker1.Color = ColorTranslator.FromHtml(config.Background.Color);
             // The designer range of trackBarAngle is 0 to 360. A stored angle outside it makes
             // this assignment throw, and a fractional angle is truncated, for example 45.7 becomes
@@ -191,10 +197,17 @@ namespace TraceEye.Library.Dialogs
         {
             // Called from the worker thread at the end of ReadFormats. Invoke moves the call onto
             // the UI thread before comboBoxFormats is touched. The worker waits until the items
-            // are added.
+            // are added. A dialog closed before the scan ends refuses the Invoke, and nothing is
+            // left to fill.
             if (InvokeRequired)
             {
-                Invoke(new MethodInvoker(AddFormats));
+                try
+                {
+                    Invoke(new MethodInvoker(AddFormats));
+                }
+                catch (InvalidOperationException)
+                {
+                }
                 return;
             }
             comboBoxFormats.Items.AddRange(formats.ToArray());

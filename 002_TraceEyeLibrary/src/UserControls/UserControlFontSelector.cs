@@ -33,11 +33,15 @@ namespace TraceEye.Library.UserControls
             using (InstalledFontCollection installedFontCollection = new InstalledFontCollection())
             {
                 this.fontListBox1.BeginUpdate();
+                // The designer's fixed list is replaced, so only the fonts of this machine are
+                // listed, each once.
+                this.fontListBox1.Items.Clear();
                 foreach (FontFamily fontFamily in installedFontCollection.Families)
                 {
                     // Only families that offer a Regular face are listed, so the default Regular
-                    // style can always be built from a listed name.
-                    if (fontFamily.IsStyleAvailable(FontStyle.Regular))
+                    // style can always be built from a listed name. The collection can name a
+                    // family more than once (Mono does), so a name already listed is skipped.
+                    if (fontFamily.IsStyleAvailable(FontStyle.Regular) && !this.fontListBox1.Items.Contains(fontFamily.Name))
                     {
                         this.fontListBox1.Items.Add(fontFamily.Name);
                         this.textBoxFont.AutoCompleteCustomSource.Add(fontFamily.Name);
@@ -182,6 +186,10 @@ namespace TraceEye.Library.UserControls
             }
             set
             {
+                // Both boxes are cleared first, so only the flags of the new value are ticked
+                // below.
+                this.checkBoxUnderline.Checked = false;
+                this.checkBoxStrikeout.Checked = false;
                 this.labelSample.Font = value;
                 // The value is the FontStyle bit set: Bold 1, Italic 2, Underline 4, Strikeout 8.
                 // The low two bits pick the list entry and bits 4 and 8 tick the boxes. For
