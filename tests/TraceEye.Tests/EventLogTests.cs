@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
@@ -121,6 +122,13 @@ namespace TraceEye.Tests
         public void TheWindowCountsFiltersSortsSearchesCopiesAndRefreshes()
         {
             string marker = Guid.NewGuid().ToString("N");
+            // Enough long entries that reading and scanning them take a while.
+            string words = new System.Text.StringBuilder().Insert(0, "lorem ipsum ", 2500).ToString();
+            for (int i = 0; i < 300; i++)
+            {
+                write("filler " + i + " " + words, EventLogEntryType.Information);
+            }
+
             write("started " + marker, EventLogEntryType.Information);
             write("disk low " + marker, EventLogEntryType.Warning);
             write("disk full " + marker, EventLogEntryType.Error);
@@ -129,8 +137,19 @@ namespace TraceEye.Tests
             try
             {
                 FormChildEventLog window = open(main);
-                waitUntilRead(window);
                 ListView list = Ui.Run(() => Ui.Get<ListView>(window, "listViewEventLog"));
+                ToolStripButton refresh = Ui.Run(() => Ui.Get<ToolStripButton>(window, "toolStripButtonRefresh"));
+                // A column click while the entries are read leaves the list alone. The read shows
+                // its entries only through the UI thread, which is held here.
+                int shownAfterClick = Ui.Run(() =>
+                {
+                    List<EventLogEntry> read = Ui.Get<List<EventLogEntry>>(window, "listAll");
+                    while (read.Count == 0 && !refresh.Enabled) System.Threading.Thread.Sleep(1);
+                    Ui.Call(list, "OnColumnClick", new ColumnClickEventArgs(1));
+                    return refresh.Enabled ? -1 : list.VirtualListSize;
+                });
+                Assert.Equal(0, shownAfterClick);
+                waitUntilRead(window);
                 int all = new EventLog("Application").Entries.Count;
                 Assert.Equal(count(EventLogEntryType.Error) + " Error", Ui.Run(() => Ui.Get<ToolStripButton>(window, "toolStripButtonFilterError").Text));
                 Assert.Equal(all, Ui.Run(() => list.VirtualListSize));
@@ -153,7 +172,7 @@ namespace TraceEye.Tests
                 Assert.Contains("Message:disk full " + marker, Ui.Run(() => Clipboard.GetText()));
 
                 ToolStripComboBox text = Ui.Run(() => Ui.Get<ToolStripComboBox>(window, "toolStripComboBoxTextSearch"));
-                Ui.Run(() => text.Text = "low " + marker);
+                Ui.Run(() => text.Text = @"low\s" + marker);
                 Ui.Click(window, "toolStripButtonSearch");
                 Assert.Equal(Color.YellowGreen, Ui.Run(() => list.Items[1].SubItems[0].BackColor));
                 Assert.NotEqual(Color.YellowGreen, Ui.Run(() => list.Items[0].SubItems[0].BackColor));
@@ -168,9 +187,22 @@ namespace TraceEye.Tests
                     Assert.NotEqual(Color.YellowGreen, Ui.Run(() => list.Items[i].SubItems[0].BackColor));
                 }
 
-                Ui.Run(() => text.Text = "low " + marker);
+                // The pattern as the drop-down offers it again, escapes and all.
+                Ui.Run(() => text.SelectedIndex = 0);
                 Ui.Run(() => Ui.Call(list, "OnKeyDown", new KeyEventArgs(Keys.F3)));
                 Ui.WaitFor(() => list.SelectedIndices.Count == 1 && list.Items[list.SelectedIndices[0]].SubItems[8].Text == "disk low " + marker, "hit selected");
+
+                // Ending a step search that is still scanning gives back the buttons and the
+                // user's close.
+                Ui.Run(() => text.Text = "nowhere " + marker);
+                Ui.Run(() =>
+                {
+                    Ui.Get<ToolStripButton>(window, "toolStripButtonSearchStep").PerformClick();
+                    Ui.Get<ToolStripButton>(window, "toolStripButtonSearchDelete").PerformClick();
+                });
+                Ui.WaitFor(() => refresh.Enabled && Ui.Get<ToolStripButton>(window, "toolStripButtonFilterError").Enabled, "buttons enabled again");
+                Ui.Run(() => Ui.Call(window, "OnKeyPress", new KeyPressEventArgs((char)27)));
+                Assert.True(Ui.Run(() => window.IsDisposed));
             }
             finally
             {

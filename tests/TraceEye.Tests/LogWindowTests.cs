@@ -169,7 +169,7 @@ namespace TraceEye.Tests
                 Ui.Click(log, "toolStripButtonSearch");
                 Assert.EndsWith("RegEx invalid.", status(log));
 
-                Ui.Run(() => text.Text = "plugin|disk");
+                Ui.Run(() => text.Text = @"plugin|disk\s");
                 Ui.Click(log, "toolStripButtonSearch");
                 Assert.Equal(Color.YellowGreen.ToArgb(), LogTests.Row(log, 1).SubItems[3].BackColor.ToArgb());
                 Assert.Equal(Color.YellowGreen.ToArgb(), LogTests.Row(log, 2).SubItems[3].BackColor.ToArgb());
@@ -178,6 +178,8 @@ namespace TraceEye.Tests
                 ListView list = Ui.Run(() => LogTests.List(log));
                 RichTextBox box = Ui.Run(() => Ui.Get<RichTextBox>(log, "richTextBoxLogDetail"));
                 Action f3 = () => Ui.Run(() => Ui.Call(list, "OnKeyDown", new KeyEventArgs(Keys.F3)));
+                // The pattern as the drop-down offers it again, escapes and all.
+                Ui.Run(() => text.SelectedIndex = 0);
                 f3();
                 Ui.WaitFor(() => list.SelectedIndices.Count == 1 && list.SelectedIndices[0] == 1, "first hit selected");
                 Ui.WaitFor(() => box.Text.Contains("disk low"), "detail of the first hit");

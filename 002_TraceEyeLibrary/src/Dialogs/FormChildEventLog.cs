@@ -271,12 +271,20 @@ namespace TraceEye.Library.Dialogs
                 }
 
                 // A form disposed during the read must not be invoked; the lists are emptied
-                // instead so the entries are not kept alive by this instance.
+                // instead so the entries are not kept alive by this instance. A form disposed
+                // after the check refuses the Invoke, and its lists are emptied the same way.
                 if (!this.isDisposed)
                 {
                     // Invoke blocks this worker until the UI thread has updated the counts and the
                     // view, so the lock is held until the lists are shown.
-                    this.Invoke(new MethodInvoker(this.doActionAfterFillEventLogEntryLists));
+                    try
+                    {
+                        this.Invoke(new MethodInvoker(this.doActionAfterFillEventLogEntryLists));
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        this.clearEventLogLists();
+                    }
                 }
                 else
                 {
@@ -532,9 +540,9 @@ namespace TraceEye.Library.Dialogs
             this.toolStripStatusLabelError.Text = string.Empty;
             this.listViewEventLog.Refresh();
 
-            // The pattern is upper-cased before validation and storage; matching uses IgnoreCase,
-            // so case in the pattern does not change the hits, but escapes such as \d become \D.
-            string text = this.toolStripComboBoxTextSearch.Text.ToUpperInvariant();
+            // The pattern is checked and stored as typed, as matching (with IgnoreCase) uses
+            // it; upper-casing it would turn escapes such as \d into \D.
+            string text = this.toolStripComboBoxTextSearch.Text;
 
             if (Helper.CheckRegExIsValid(text))
             {
@@ -592,7 +600,8 @@ namespace TraceEye.Library.Dialogs
                 this.enableButtonsForSearch(false);
                 this.toolStripStatusLabelError.Text = string.Format(CultureInfo.CurrentCulture, "Die Suche beginnt bei Zeile: {0}", this.searchengine.LastSearchStepIndex);
                 // The scan runs on a plain thread so long lists do not block the UI; buttons stay
-                // disabled until markStepSearchResult or displayWarnMessage re-enables them.
+                // disabled until markStepSearchResult, displayWarnMessage or Delete re-enables
+                // them.
                 new Thread(this.searchNextStepValue).Start();
             }
             else
@@ -622,8 +631,10 @@ namespace TraceEye.Library.Dialogs
                                 this.searchengine.SearchInDetails(matchCollection[j].Value);
                             }
 
+                            // A hit, even on the last row, is no wrap, so the check below is
+                            // skipped.
                             this.searchengine.LastSearchStepIndex = i + 1;
-                            break;
+                            return;
                         }
 
                         this.searchengine.LastSearchStepIndex = i + 1;
@@ -687,7 +698,9 @@ namespace TraceEye.Library.Dialogs
         {
             this.toolStripStatusLabelError.Text = "Die Suche wurde beendet.";
 
-            this.toolStripButtonSearchStep.Enabled = true;
+            // A step search ended here stops without re-enabling what it disabled, so all of it
+            // is enabled again here.
+            this.enableButtonsForSearch(true);
             this.toolStripComboBoxTextSearch.Text = string.Empty;
             this.listViewEventLog.SelectedIndices.Clear();
 
@@ -876,6 +889,13 @@ namespace TraceEye.Library.Dialogs
 
         private void listViewEventLog_ColumnClick(object sender, ColumnClickEventArgs e)
         {
+            // While Refresh is disabled a worker thread is still filling or scanning the lists,
+            // so they are neither sorted nor resized until it is done.
+            if (this.toolStripButtonRefresh.Enabled == false)
+            {
+                return;
+            }
+
             // Clicking the sorted column again flips the direction; a new column always starts
             // ascending.
             if (e.Column == this.listViewSorter.SortColumn)

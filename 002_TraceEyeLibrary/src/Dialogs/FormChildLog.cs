@@ -662,8 +662,9 @@ namespace TraceEye.Library.Dialogs
                         // instead of only at the end.
                         if (sw.ElapsedMilliseconds > 100)
                         {
-                            // rowOffsetList is locked only for the append. The UI thread reads it
-                            // without this lock, so readers must tolerate it growing.
+                            // rowOffsetList is locked only for the append and for Clear. The UI
+                            // thread reads it without this lock, so readers must tolerate it
+                            // growing.
                             lock (this.rowOffsetList)
                             {
                                 this.rowOffsetList.AddRange(rowOffsetListCache);
@@ -1119,9 +1120,13 @@ namespace TraceEye.Library.Dialogs
              ***********/
             // Der letzte Offset ist der Anfang der nächsten Zeile; ohne ihn würde jede neue Zeile
             // unter dem Index der vorigen angezeigt.
-            long nextRowOffset = this.rowOffsetList[this.rowOffsetList.Count - 1];
-            this.rowOffsetList.Clear();
-            this.rowOffsetList.Add(nextRowOffset);
+            // Locked like the reader thread's append.
+            lock (this.rowOffsetList)
+            {
+                long nextRowOffset = this.rowOffsetList[this.rowOffsetList.Count - 1];
+                this.rowOffsetList.Clear();
+                this.rowOffsetList.Add(nextRowOffset);
+            }
             this.lastLogMessageCount = 0;
             this.listViewLog.VirtualListSize = 0;
         }
@@ -1173,9 +1178,9 @@ namespace TraceEye.Library.Dialogs
                 // Liste aktualisieren, falls durch die Suche auch die farben gecached wurden
                 this.listViewLog.Refresh();
 
-                // The pattern is upper-cased before it is stored. Matching then uses IgnoreCase
-                // with the text as typed in the box.
-                string searchText = this.toolStripComboBoxTextSearch.Text.ToUpperInvariant();
+                // The pattern is checked and stored as typed, as matching (with IgnoreCase) uses
+                // it; upper-casing it would turn escapes such as \d into \D.
+                string searchText = this.toolStripComboBoxTextSearch.Text;
                 if (!string.IsNullOrEmpty(searchText))
                 {
                     if (Helper.CheckRegExIsValid(searchText))
@@ -1305,9 +1310,10 @@ namespace TraceEye.Library.Dialogs
                         }
 
                         // The next step starts after this hit. Setting the index after each row
-                        // also records progress when DoStepSearch is cleared.
+                        // also records progress when DoStepSearch is cleared. A hit, even on the
+                        // last row, is no wrap, so the check below is skipped.
                         this.searchengine.LastSearchStepIndex = i + 1;
-                        break;
+                        return;
                     }
                     else
                     {

@@ -274,7 +274,8 @@ namespace TraceEye.Library.UserControls
                     sb.Append(thread);
                 }
 
-                if (!String.IsNullOrEmpty(sb.ToString()))
+                // A left-out thread adds no second space.
+                if (thread!=FormChildLog.None && !String.IsNullOrEmpty(sb.ToString()))
                 {
                     sb.Append(" ");
                 }
