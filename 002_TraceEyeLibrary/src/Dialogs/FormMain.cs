@@ -297,10 +297,12 @@ namespace TraceEye.Library.Dialogs
 				{
 					config.FormState.Maximized = false;
 				}
-				config.FormState.LocationX = Location.X;
-				config.FormState.LocationY = Location.Y;
-				config.FormState.Width = Size.Width;
-				config.FormState.Height = Size.Height;
+				// A maximized window keeps the bounds it is restored to, not those of the screen.
+				Rectangle bounds = WindowState == FormWindowState.Maximized ? RestoreBounds : new Rectangle(Location, Size);
+				config.FormState.LocationX = bounds.X;
+				config.FormState.LocationY = bounds.Y;
+				config.FormState.Width = bounds.Width;
+				config.FormState.Height = bounds.Height;
 			}
 		}
 

@@ -62,6 +62,7 @@ namespace TraceEye.Library.Util
                 foreach (DirectoryEntry domains in domainDirs.Children)
                 {
                     _names.Add(domains.Name);
+                    domains.Dispose();
                 }
                 return _names.ToArray();
             }
