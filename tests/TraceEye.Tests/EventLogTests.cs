@@ -195,6 +195,8 @@ namespace TraceEye.Tests
                 // Ending a step search that is still scanning gives back the buttons and the
                 // user's close.
                 Ui.Run(() => text.Text = "nowhere " + marker);
+                // Should the scan end before Delete, its wrap message is answered.
+                Ui.AnswerMessageBox();
                 Ui.Run(() =>
                 {
                     Ui.Get<ToolStripButton>(window, "toolStripButtonSearchStep").PerformClick();
