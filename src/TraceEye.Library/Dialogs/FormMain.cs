@@ -162,7 +162,7 @@ namespace TraceEye.Library.Dialogs
 			// Marking the key as handled stops it from being processed any further.
 			if (e.Alt)
 			{
-				if (!e.Control || !e.Alt)
+				if (!e.Control)
 				{
 					menuStripMainMenu.Visible = !menuStripMainMenu.Visible;
 					e.Handled = true;
@@ -182,7 +182,7 @@ namespace TraceEye.Library.Dialogs
 			// instead of being consumed first as a menu key.
 			if (e.Alt)
 			{
-				if (!e.Control || !e.Alt)
+				if (!e.Control)
 				{
 					e.IsInputKey = true;
 				}
@@ -542,7 +542,7 @@ namespace TraceEye.Library.Dialogs
 			try
 			{
 				// open file if not already open
-				if (File.Exists(path) && !checkFileIsNotOpen(path))
+				if (File.Exists(path) && !checkFileIsAlreadyOpen(path))
 				{
 					FormChildLog logfileChildForm = new FormChildLog(path, viewFont, config, this);
 					logfileChildForm.ChildState = config.ChildState;
@@ -582,7 +582,7 @@ namespace TraceEye.Library.Dialogs
 		/// <summary>check if file is already open</summary>
 		/// <param name="path">path</param>
 		/// <returns>true if open</returns>
-		private bool checkFileIsNotOpen(string path)
+		private bool checkFileIsAlreadyOpen(string path)
 		{
 			for (int i = 0; i < this.openLogChildForms.Count; i++)
 			{
@@ -918,8 +918,7 @@ namespace TraceEye.Library.Dialogs
                 // and never fill a slot.
                 for (int i = 0; i < this.openLogChildForms.Count; i++)
                 {
-                    FormBase log = this.openLogChildForms[i];
-                    FormChildLog childLog = log as FormChildLog;
+                    FormChildLog childLog = this.openLogChildForms[i] as FormChildLog;
                     if (formChildLog == null) formChildLog = childLog;
 
                     if (compareFormChildLog == null && childLog != formChildLog)
@@ -932,13 +931,13 @@ namespace TraceEye.Library.Dialogs
                     return;
                 }
 
-                long parsedTimestamp = Helper.CompareFiles(formChildLog.Text, compareFormChildLog.Text);
-                // A return value of -1 means no matching timestamp was found, and in that case
-                // neither window is marked.
-                if (parsedTimestamp != -1)
+                long differingLine = Helper.CompareFiles(formChildLog.Text, compareFormChildLog.Text);
+                // A return value of -1 means no differing line was found (identical files or a
+                // different length), and in that case neither window is marked.
+                if (differingLine != -1)
                 {
-                    formChildLog.MarkLine(parsedTimestamp);
-                    compareFormChildLog.MarkLine(parsedTimestamp);
+                    formChildLog.MarkLine(differingLine);
+                    compareFormChildLog.MarkLine(differingLine);
                 }
             }
             catch (Exception ex)
@@ -1074,10 +1073,10 @@ namespace TraceEye.Library.Dialogs
 					// Only remote machines that returned at least one event log are stored. The
 					// stored form is the prefix plus the machine name, which is the exact shape
 					// the history dialog handler strips off again when it reopens the machine.
-					string config1 = String.Format(CultureInfo.InvariantCulture, "{0}{1}", eventLogHistoryDescription, maschineName);
-					if (!config.LogHistory.Contains(config1))
+					string historyEntry = String.Format(CultureInfo.InvariantCulture, "{0}{1}", eventLogHistoryDescription, maschineName);
+					if (!config.LogHistory.Contains(historyEntry))
 					{
-						config.LogHistory.Add(config1);
+						config.LogHistory.Add(historyEntry);
 						Helper.SerializeObjectToXmlFile(config, pathConfig);
 					}
 				}
