@@ -188,9 +188,8 @@ namespace TraceEye.Library.Dialogs
 
         private void formChildLog_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Character 27 is Escape; KeyPreview on the form lets it close from any focused
-            // control.
-            if (e.KeyChar == (char)27)
+            // KeyPreview on the form lets Escape close it from any focused control.
+            if (e.KeyChar == (char)Keys.Escape)
             {
                 this.Close();
             }

@@ -791,12 +791,12 @@ namespace TraceEye.Library.Dialogs
                 if (message.Length > currentTimeStampLength)
                 {
                     // zeitstempel im log ermitteln und prüfen, ob in unseren format vorhanden ist.
-                    string currentFormat = message.Substring(0, currentTimeStampLength).Trim();
+                    string timeStampText = message.Substring(0, currentTimeStampLength).Trim();
                     DateTime timeStamp;
                     // Parsing uses InvariantCulture, so month names and separators in the
                     // configured formats follow invariant rules whatever the user's culture is.
                     if (DateTime.TryParseExact(
-                        currentFormat,
+                        timeStampText,
                         timeStampFormat,
                         CultureInfo.InvariantCulture,
                         DateTimeStyles.None,
@@ -808,7 +808,7 @@ namespace TraceEye.Library.Dialogs
                         timeStampIsFound = true;
 
                         // TimeStamp
-                        item.SubItems.Add(new ListViewItem.ListViewSubItem(item, currentFormat));
+                        item.SubItems.Add(new ListViewItem.ListViewSubItem(item, timeStampText));
 
                         // debuglevel
                         // zuerst level (alle durchgehen, ob vorhanden)
@@ -1002,10 +1002,10 @@ namespace TraceEye.Library.Dialogs
             if (e.ItemIndex >= 0 && e.ItemIndex <= this.rowOffsetList.Count)
             {
                 // existierendes Item holen.
-                string item = this.readRow(this.rowOffsetList[e.ItemIndex]);
+                string row = this.readRow(this.rowOffsetList[e.ItemIndex]);
                 // The item index is used as the line number, so numbering starts at 0 and restarts
                 // after Clear.
-                e.Item = this.createListViewItem(item, e.ItemIndex);
+                e.Item = this.createListViewItem(row, e.ItemIndex);
 
                 // initial preparation
                 if (this.searchengine.IsSearching)
@@ -1369,7 +1369,8 @@ namespace TraceEye.Library.Dialogs
                 return;
             }
 
-            // The shown number is LastSearchStepIndex, which is already one past the hit row.
+            // The shown number is LastSearchStepIndex, which still holds the hit row here;
+            // searchNextStepValue moves it one past the hit once this returns.
             this.toolStripStatusLabelError.Text = string.Format(
                 CultureInfo.CurrentCulture,
                 "Suchtreffer bei Zeile: {0}",
@@ -1447,8 +1448,8 @@ namespace TraceEye.Library.Dialogs
         /// </param>
         private void formChildLog_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Char 27 is Escape. KeyPreview is on, so this works from any child control.
-            if (e.KeyChar == 27) // Esc
+            // KeyPreview is on, so this works from any child control.
+            if (e.KeyChar == (char)Keys.Escape)
             {
                 this.Close();
             }
@@ -1706,15 +1707,13 @@ namespace TraceEye.Library.Dialogs
                     throw new ArgumentNullException("value", "childState darf nicht null sein.");
                 }
 
-                ChildState childState = value;
-
                 // Widths and splitter distance are restored in the same order that the getter
                 // saves them. The value must come from this getter's layout with four columns.
-                this.listViewLog.Columns[0].Width = childState.WidthColumn1;
-                this.listViewLog.Columns[1].Width = childState.WidthColumn2;
-                this.listViewLog.Columns[2].Width = childState.WidthColumn3;
-                this.listViewLog.Columns[3].Width = childState.WidthColumn4;
-                this.splitContainer1.SplitterDistance = childState.SplitterDistance;
+                this.listViewLog.Columns[0].Width = value.WidthColumn1;
+                this.listViewLog.Columns[1].Width = value.WidthColumn2;
+                this.listViewLog.Columns[2].Width = value.WidthColumn3;
+                this.listViewLog.Columns[3].Width = value.WidthColumn4;
+                this.splitContainer1.SplitterDistance = value.SplitterDistance;
             }
         }
         #endregion
