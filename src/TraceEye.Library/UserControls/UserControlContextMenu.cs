@@ -256,10 +256,10 @@ namespace TraceEye.Library.UserControls
                 ListViewItem lvi = this.listView.Items[index];
                  
                 String timeStamp = lvi.SubItems[1].Text;
-                String thread = lvi.SubItems[2].Text;					
+                String level = lvi.SubItems[2].Text;					
                 String message = lvi.SubItems[3].Text;
-                // Parts are joined by single spaces. For example, "12:00", "T1" and "Start" give
-                // "12:00 T1 Start". A thread equal to FormChildLog.None is left out.
+                // Parts are joined by single spaces. For example, "12:00", "INFO" and "Start" give
+                // "12:00 INFO Start". A level equal to FormChildLog.None is left out.
                 if (!String.IsNullOrEmpty(timeStamp))
                 {
                     sb.Append(timeStamp);						
@@ -269,13 +269,13 @@ namespace TraceEye.Library.UserControls
                 {
                     sb.Append(" ");
                 }
-                if (thread!=FormChildLog.None)
+                if (level!=FormChildLog.None)
                 {
-                    sb.Append(thread);
+                    sb.Append(level);
                 }
 
-                // A left-out thread adds no second space.
-                if (thread!=FormChildLog.None && !String.IsNullOrEmpty(sb.ToString()))
+                // A left-out level adds no second space.
+                if (level!=FormChildLog.None && !String.IsNullOrEmpty(sb.ToString()))
                 {
                     sb.Append(" ");
                 }
