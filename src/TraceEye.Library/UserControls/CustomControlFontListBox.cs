@@ -89,7 +89,7 @@ namespace TraceEye.Library.UserControls
             {
                 // The size comes from the control's own font, so every face keeps to the same
                 // fixed item height.
-                e.Graphics.DrawString(fontName, labelFont, brush,new Rectangle(e.Bounds.X,e.Bounds.Y,e.Bounds.Width,e.Bounds.Height),
+                e.Graphics.DrawString(fontName, labelFont, brush, e.Bounds,
                     stringFormat);
             }
 

@@ -10,10 +10,7 @@ namespace TraceEye.Library.UserControls
     public partial class UserControlFontSelector : UserControl
     {
 
-        /// <summary>
-        /// new FontStyle() is 0, which is FontStyle.Regular.
-        /// </summary>
-        private FontStyle style = new FontStyle();
+        private FontStyle style = FontStyle.Regular;
 
         public UserControlFontSelector()
         {
@@ -278,7 +275,7 @@ namespace TraceEye.Library.UserControls
                 // Selecting the font and then the size raises SelectedIndexChanged, and createFont
                 // rebuilds labelSample.Font from the lists. The font assigned above is therefore
                 // replaced once both lists hold a selection.
-                this.fontListBox1.SelectedItem = (object)value.Name;
+                this.fontListBox1.SelectedItem = value.Name;
                 // The size is cut to a whole number to match the list entries, so 10.5 selects
                 // "10".
                 this.listBoxFontSizes.SelectedItem = ((int)value.Size).ToString(CultureInfo.CurrentCulture);
