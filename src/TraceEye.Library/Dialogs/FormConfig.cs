@@ -337,11 +337,10 @@ namespace TraceEye.Library.Dialogs
                 for (int i = 0; i < listViewDebugLevel.Items.Count; i++)
                 {
                     ListViewItem item = listViewDebugLevel.Items[i];
-                    string n = item.SubItems[0].Text;
                     // Names match exactly and case-sensitively. A matching row only gets its
                     // colour replaced and keeps its notification check. Otherwise a new, unchecked
                     // row is appended.
-                    if (n == name)
+                    if (item.SubItems[0].Text == name)
                     {
                         item.SubItems[1].Text = color;
                         isNew = false;
@@ -376,10 +375,9 @@ namespace TraceEye.Library.Dialogs
                 for (int i = 0; i < listViewKeywords.Items.Count; i++)
                 {
                     ListViewItem item = listViewKeywords.Items[i];
-                    string n = item.SubItems[0].Text;
                     // Same upsert rule as for debug levels: an exact name match only updates the
                     // colour. There is no reserved keyword name.
-                    if (n == name)
+                    if (item.SubItems[0].Text == name)
                     {
                         item.SubItems[1].Text = color;
                         isNew = false;
