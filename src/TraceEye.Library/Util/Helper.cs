@@ -53,18 +53,18 @@ namespace TraceEye.Library.Util
 
         public static String[] GetWorkplacesInNetwork()
         {
-            List<String> _names = new List<String>();
+            List<String> names = new List<String>();
             using (DirectoryEntry domainDirs = new DirectoryEntry("WinNT://" + Environment.UserDomainName))
             {
                 // The filter restricts the WinNT children of the user's domain to computer
                 // objects.
                 domainDirs.Children.SchemaFilter.Add("computer");
-                foreach (DirectoryEntry domains in domainDirs.Children)
+                foreach (DirectoryEntry computer in domainDirs.Children)
                 {
-                    _names.Add(domains.Name);
-                    domains.Dispose();
+                    names.Add(computer.Name);
+                    computer.Dispose();
                 }
-                return _names.ToArray();
+                return names.ToArray();
             }
         }
 
@@ -232,13 +232,13 @@ namespace TraceEye.Library.Util
             if (first.Length != second.Length)
                 return false;
 
-            using (MD5 md5 = MD5.Create())
-            using (MD5 md52 = MD5.Create())
+            using (MD5 md5First = MD5.Create())
+            using (MD5 md5Second = MD5.Create())
             using (FileStream firstStream = first.OpenRead())
             using (FileStream secondStream = second.OpenRead())
             {
-                byte[] hash1 = md5.ComputeHash(firstStream);
-                byte[] hash2 = md52.ComputeHash(secondStream);
+                byte[] hash1 = md5First.ComputeHash(firstStream);
+                byte[] hash2 = md5Second.ComputeHash(secondStream);
 
                 // MD5 hashes are always 16 bytes, so both arrays have the same length here.
                 for (int i = 0; i < hash1.Length; i++)
@@ -493,41 +493,39 @@ namespace TraceEye.Library.Util
                 Font selectionFont = this.richTextBox.SelectionFont ?? this.richTextBox.Font;
                 Font newFont = new Font(selectionFont, selectionFont.Style | FontStyle.Bold);
 
+                // erst mal triimmen
+                var searchTextFinal = searchText.Trim();
+                if (!String.IsNullOrEmpty(searchTextFinal))
                 {
-                    // erst mal triimmen
-                    var searchTextFinal = searchText.Trim();
-                    if (!String.IsNullOrEmpty(searchTextFinal))
+                    int hitIndex = -1;
+                    do
                     {
-                        int searchTxtLength = -1;
-                        do
+                        // `start` is a field, so a search continues from the end of the
+                        // previous hit. findSearchText resets it to 0 once no further hit is
+                        // found, so the next call scans from the top again.
+                        hitIndex = findSearchText(searchTextFinal, start, this.richTextBox.Text.Length);
+                        if (hitIndex >= 0)
                         {
-                            // `start` is a field, so a search continues from the end of the
-                            // previous hit. findSearchText resets it to 0 once no further hit is
-                            // found, so the next call scans from the top again.
-                            searchTxtLength = findSearchText(searchTextFinal, start, this.richTextBox.Text.Length);
-                            if (searchTxtLength >= 0)
+                            int length = searchTextFinal.Length;
+                            // The hit is selected first (Mono's Find does not select it), so
+                            // SelectedRtf here is the hit's formatting before highlighting.
+                            // ClearHighlightedText writes it back.
+                            this.richTextBox.Select(hitIndex, length);
+                            var sData = new SearchData()
                             {
-                                int length = searchTextFinal.Length;
-                                // The hit is selected first (Mono's Find does not select it), so
-                                // SelectedRtf here is the hit's formatting before highlighting.
-                                // ClearHighlightedText writes it back.
-                                this.richTextBox.Select(searchTxtLength, length);
-                                var sData = new SearchData()
-                                {
-                                    StartIndex = searchTxtLength,
-                                    Length = length,
-                                    SelectionRTF = this.richTextBox.SelectedRtf
-                                };
-                                searchList.Add(sData);
-                                this.richTextBox.SelectionColor = this.searchResultColor;
-                                this.richTextBox.SelectionFont = newFont;
-                                // Resuming after the whole hit keeps overlapping matches from
-                                // being counted twice. For example, "aa" in "aaaa" is found at 0
-                                // and 2.
-                                start = searchTxtLength + length;
-                            }
-                        } while (searchTxtLength >= 0);
-                    }
+                                StartIndex = hitIndex,
+                                Length = length,
+                                SelectionRTF = this.richTextBox.SelectedRtf
+                            };
+                            searchList.Add(sData);
+                            this.richTextBox.SelectionColor = this.searchResultColor;
+                            this.richTextBox.SelectionFont = newFont;
+                            // Resuming after the whole hit keeps overlapping matches from
+                            // being counted twice. For example, "aa" in "aaaa" is found at 0
+                            // and 2.
+                            start = hitIndex + length;
+                        }
+                    } while (hitIndex >= 0);
                 }
             }
         }
