@@ -8,10 +8,8 @@ namespace TraceEye.Program
 {
     public class SingleInstanceController : WindowsFormsApplicationBase
     {
-        // Fields
         private System.Collections.ObjectModel.ReadOnlyCollection<string> filesFirstStart;
 
-        // Methods
         public SingleInstanceController()
         {
             this.IsSingleInstance = true;
