@@ -110,8 +110,7 @@ namespace TraceEye.Library.UserControls
         private void createMenuItem(String title,Image image)
 		{
             ToolStripMenuItem menuItem = new ToolStripMenuItem(title);
-            // Matches the 32x32 ImageScalingSize set in InitializeComponent.
-            menuItem.Size = new System.Drawing.Size(32, 32);
+            menuItem.Size = this.ImageScalingSize;
             menuItem.Image = image;
             menuItem.Click += new EventHandler(this.menuItem_Click);
             this.Items.Add(menuItem);
