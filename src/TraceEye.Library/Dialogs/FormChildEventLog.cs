@@ -468,9 +468,9 @@ namespace TraceEye.Library.Dialogs
 
             // The log is reopened by machine and display name; when that yields null nothing is
             // cleared and the current view stays.
-            var tempLog = FormMain.LoadEventLog(this.eventLog.MachineName, this.eventLog.LogDisplayName);
+            var reloadedLog = FormMain.LoadEventLog(this.eventLog.MachineName, this.eventLog.LogDisplayName);
 
-            if (tempLog != null)
+            if (reloadedLog != null)
             {
                 this.clearEventLogLists();
                 this.richTextBoxLogDetail.Clear();
@@ -481,7 +481,7 @@ namespace TraceEye.Library.Dialogs
                 this.enableButtons(false);
 
                 this.toolStripComboBoxTextSearch.Text = string.Empty;
-                this.eventLog = tempLog;
+                this.eventLog = reloadedLog;
                 this.startFillEventLogEntryLists();
             }
         }
