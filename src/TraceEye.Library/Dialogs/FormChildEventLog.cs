@@ -100,7 +100,7 @@ namespace TraceEye.Library.Dialogs
                 this.richTextBoxLogDetail.Font = viewFont;
                 this.richTextBoxLogDetail.ContextMenuStrip = new UserControlContextMenu(this.owner, this.richTextBoxLogDetail);
 
-                this.initListViewLog(viewFont);
+                this.initListViewEventLog(viewFont);
 
                 this.searchengine = new SearchEngine(this.richTextBoxLogDetail, ColorTranslator.FromHtml(this.config.Other.SearchResultColor));
 
@@ -154,7 +154,7 @@ namespace TraceEye.Library.Dialogs
             this.owner.RemoveChildFromLists(this);
         }
 
-        private void initListViewLog(Font viewFont)
+        private void initListViewEventLog(Font viewFont)
         {
             // DoubleBuffered is not public on ListView, so reflection sets it to reduce flicker
             // when the virtual list redraws.
@@ -186,7 +186,7 @@ namespace TraceEye.Library.Dialogs
             return this.Text;
         }
 
-        private void formChildLog_KeyPress(object sender, KeyPressEventArgs e)
+        private void formChildEventLog_KeyPress(object sender, KeyPressEventArgs e)
         {
             // KeyPreview on the form lets Escape close it from any focused control.
             if (e.KeyChar == (char)Keys.Escape)
@@ -515,7 +515,7 @@ namespace TraceEye.Library.Dialogs
             this.doListChange(EventLogEntryType.SuccessAudit, (ToolStripButton)sender);
         }
 
-        private void toolStripButtonFilterFailiure_Click(object sender, EventArgs e)
+        private void toolStripButtonFilterFailure_Click(object sender, EventArgs e)
         {
             this.doListChange(EventLogEntryType.FailureAudit, (ToolStripButton)sender);
         }
@@ -782,7 +782,7 @@ namespace TraceEye.Library.Dialogs
             this.toolStripStatusLabelError.Text = message;
         }
 
-        private void listViewLog_ItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
+        private void listViewEventLog_ItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
         {
             try
             {
@@ -1088,7 +1088,7 @@ namespace TraceEye.Library.Dialogs
             this.toolStripButtonFilterFailure.Name = "toolStripButtonFilterFailure";
             this.toolStripButtonFilterFailure.Size = new Size(111, 28);
             this.toolStripButtonFilterFailure.Text = "0 Failure Audit";
-            this.toolStripButtonFilterFailure.Click += this.toolStripButtonFilterFailiure_Click;
+            this.toolStripButtonFilterFailure.Click += this.toolStripButtonFilterFailure_Click;
             // 
             // toolStripSeparator3
             // 
@@ -1185,7 +1185,7 @@ namespace TraceEye.Library.Dialogs
             this.listViewEventLog.UseCompatibleStateImageBehavior = false;
             this.listViewEventLog.View = View.Details;
             this.listViewEventLog.ColumnClick += this.listViewEventLog_ColumnClick;
-            this.listViewEventLog.ItemSelectionChanged += this.listViewLog_ItemSelectionChanged;
+            this.listViewEventLog.ItemSelectionChanged += this.listViewEventLog_ItemSelectionChanged;
             this.listViewEventLog.KeyDown += this.listViewEventLog_KeyDown;
             // 
             // Line
@@ -1298,7 +1298,7 @@ namespace TraceEye.Library.Dialogs
             this.MainMenuStrip = this.menuStrip1;
             this.Name = "FormChildEventLog";
             this.Text = "FormChildEventLog";
-            this.KeyPress += this.formChildLog_KeyPress;
+            this.KeyPress += this.formChildEventLog_KeyPress;
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             this.splitContainer1.Panel1.ResumeLayout(false);
